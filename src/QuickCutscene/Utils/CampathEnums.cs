@@ -1,0 +1,5 @@
+namespace QuickCutscene.Utils
+{
+	public enum NavAgentActions { SetDestination, Stop, Warp }
+	public enum LegacyAnimationOptions { Play, Crossfade }
+}
