@@ -107,6 +107,7 @@ public class MenuManagerDay : MonoBehaviour {
 			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), loadTexture);
 			
 			Application.LoadLevel (levelName);
+			return;
 		}
 		GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), imageClass[selectedLevel].imageSlides [currentSlide]);
 		if (GUI.Button (new Rect (Screen.width / 1.3f, Screen.height / 1.2f, Screen.width / 6, Screen.height / 9), "Next")) {
