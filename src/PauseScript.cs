@@ -21,6 +21,7 @@ public class PauseScript : MonoBehaviour {
 	void OnGUI(){
 		if (pause) {
 			if(GUI.Button (new Rect((Screen.width / 20), (Screen.height / 4), (Screen.width / 3), (Screen.height / 4) ), "Main Menu" ) ){
+				Time.timeScale = 1;
 				Application.LoadLevel(0);
 			}
 			if(GUI.Button (new Rect((Screen.width / 1.75f), (Screen.height / 4), (Screen.width / 3), (Screen.height / 4) ), "Return" ) ){
