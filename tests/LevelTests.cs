@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -64,22 +65,14 @@ public class LevelTests : SceneTest
 		"ObjTrigger Obj2Trigger Obj3Trigger", "")]
 	public void ObjectivesArePickedUpByLookingAndUse(Type type, string tag, string noun, string closing, string on, string off)
 	{
-		var switched = (on + " " + off).Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		var switchedOn = on.Split(' ');
 		var player = Thing("Player");
 		var objective = Add(player, type);
 		objective.textureIcon = Blank("icon");
 		objective.pickupSound = new AudioClip { name = "pickup" };
-		foreach (var field in switched)
-		{
-			var target = new GameObject(field);
-			target.SetActive(!switchedOn.Contains(field));
-			type.GetField(field).SetValue(objective, target);
-		}
+		Dictionary<GameObject, bool> switchable = Switchable(objective, on, off);
 		Thing("near", tag, z: 3);
 		Thing("far", tag, x: 8);
 		Thing("plain", z: -3);
-		bool Switched() => switched.All(f => ((GameObject)type.GetField(f).GetValue(objective)).activeSelf == switchedOn.Contains(f));
 
 		void LookAndRun(float x, float z)
 		{
@@ -113,9 +106,9 @@ public class LevelTests : SceneTest
 		Assert.Equal(new[] { "Collected 2/2 " + noun }, Shown("Label"));
 		Run(3);
 		Assert.Equal(new[] { closing }, Shown("Label"));
-		Assert.False(Switched());
+		Assert.False(Switched(switchable));
 		Run(3);
-		Assert.True(Switched());
+		Assert.True(Switched(switchable));
 		Assert.Empty(Shown("Label"));
 	}
 }

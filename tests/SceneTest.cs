@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -28,6 +29,30 @@ public abstract class SceneTest
 		thing.AddComponent<Collider>().isTrigger = trigger;
 		return thing;
 	}
+
+	// One object for each named field of the script, set the other way from the switch that the
+	// script should give it (on, or off); each is mapped to that switch.
+	protected static Dictionary<GameObject, bool> Switchable(object script, string on, string off)
+	{
+		var switchedOn = on.Split(' ');
+		var wanted = new Dictionary<GameObject, bool>();
+		foreach (var field in (on + " " + off).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+		{
+			var target = new GameObject(field);
+			wanted[target] = switchedOn.Contains(field);
+			script.GetType().GetField(field).SetValue(script, target);
+		}
+		Unswitch(wanted);
+		return wanted;
+	}
+
+	protected static void Unswitch(Dictionary<GameObject, bool> wanted)
+	{
+		foreach (var (target, on) in wanted)
+			target.SetActive(!on);
+	}
+
+	protected static bool Switched(Dictionary<GameObject, bool> wanted) => wanted.All(t => t.Key.activeSelf == t.Value);
 
 	protected static void Run(float seconds)
 	{

@@ -1,5 +1,5 @@
 using System;
-using System.Linq;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -19,40 +19,28 @@ public class TriggerTests : SceneTest
 	[InlineData(typeof(NewTriggerSoldier), true, false, "ObjTrigger2", "ObjTrigger")]
 	public void TriggersSwitchTheirObjects(Type type, bool needsUse, bool removesItself, string on, string off)
 	{
-		var switchedOn = on.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		var targets = switchedOn.Concat(off.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-			.ToDictionary(field => field, field => new GameObject(field));
-		void Unswitch()
-		{
-			foreach (var (field, target) in targets)
-				target.SetActive(!switchedOn.Contains(field));
-		}
-		bool Switched() => targets.All(t => t.Value.activeSelf == switchedOn.Contains(t.Key));
 		var zone = Thing("Zone", "Zone", z: 10, trigger: true);
-		var trigger = Add(zone, type);
-		foreach (var (field, target) in targets)
-			type.GetField(field).SetValue(trigger, target);
+		Dictionary<GameObject, bool> switchable = Switchable(Add(zone, type), on, off);
 		var player = Thing("Player");
-		Unswitch();
 		Engine.Hold("Use");
 		Engine.Frame(0.25f);
-		Assert.False(Switched());
+		Assert.False(Switched(switchable));
 
 		Engine.Release("Use");
 		player.transform.position = new Vector3(0, 0, 10);
 		Engine.Frame(0.25f);
-		Assert.Equal(!needsUse, Switched());
+		Assert.Equal(!needsUse, Switched(switchable));
 		Engine.Hold("Use");
 		Engine.Frame(0.25f);
-		Assert.True(Switched());
+		Assert.True(Switched(switchable));
 		Assert.Equal(removesItself ? 0 : 1, GameObject.FindGameObjectsWithTag("Zone").Length);
 
 		player.transform.position = new Vector3(0, 0, 0);
 		Engine.Frame(0.25f);
-		Unswitch();
+		Unswitch(switchable);
 		player.transform.position = new Vector3(0, 0, 10);
 		Engine.Frame(0.25f);
-		Assert.Equal(!removesItself, Switched());
+		Assert.Equal(!removesItself, Switched(switchable));
 	}
 
 	[Fact]
