@@ -6,6 +6,7 @@ public class EndLevelSlow : MonoBehaviour {
 	private int nextLevel;
 	public int loadNewLevel;
 	private bool triggerActive = false;
+	private bool loading = false;
 	private float alphaLerp = 0;
 	public Texture2D fade;
 	public int levelNumber;
@@ -25,7 +26,10 @@ public class EndLevelSlow : MonoBehaviour {
 			lerpAlpha();
 			GUI.color = new Color(1f,1f,1f,alphaLerp );
 			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), fade);
-			StartCoroutine(waitForMenu());
+			if (!loading) {
+				loading = true;
+				StartCoroutine(waitForMenu());
+			}
 		}
 	}
 

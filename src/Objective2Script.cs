@@ -70,8 +70,8 @@ public class Objective2Script : MonoBehaviour {
 		if(keyCollected)
 		{
 			GUI.Label(new Rect(Screen.width/100, Screen.height/10, Screen.width, Screen.height), "Collected " + collectedKeys.ToString() + "/" + maxKeys.ToString() + " Keycards", fontToUse);
-			// OnGUI runs several times per frame, so many countdowns start; the first to finish
-			// hides the label about 3 s after pickup.
+			// OnGUI runs several times per frame, so many countdowns start; the first one of the
+			// latest pickup to finish hides the label about 3 s after it.
 			StartCoroutine(GUIcountdown());
 		}
 		
@@ -89,8 +89,10 @@ public class Objective2Script : MonoBehaviour {
 	IEnumerator GUIcountdown()
 	{
 		once = false;
+		int shownKeys = collectedKeys;
 		yield return new WaitForSeconds(3);
-		keyCollected = false;
+		if(shownKeys == collectedKeys)
+			keyCollected = false;
 	}
 	
 	IEnumerator GUIcountdown2()

@@ -65,8 +65,8 @@ public class Objective3Script : MonoBehaviour {
 		if(keyCollected)
 		{
 			GUI.Label(new Rect(Screen.width/100, Screen.height/10, Screen.width, Screen.height), "Collected " + collectedKeys.ToString() + "/" + maxKeys.ToString() + " PDAs", fontToUse);
-			// A new countdown starts on every GUI pass; the first to finish clears keyCollected
-			// about 3 s after the pickup.
+			// A new countdown starts on every GUI pass; the first one of the latest pickup to
+			// finish clears keyCollected about 3 s after it.
 			StartCoroutine(GUIcountdown());
 		}
 		
@@ -87,8 +87,10 @@ public class Objective3Script : MonoBehaviour {
 	IEnumerator GUIcountdown()
 	{
 		once = false;
+		int shownKeys = collectedKeys;
 		yield return new WaitForSeconds(3);
-		keyCollected = false;
+		if(shownKeys == collectedKeys)
+			keyCollected = false;
 	}
 	
 	IEnumerator GUIcountdown2()

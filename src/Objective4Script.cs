@@ -66,8 +66,8 @@ public class Objective4Script : MonoBehaviour {
 		if(keyCollected)
 		{
 			GUI.Label(new Rect(Screen.width/100, Screen.height/10, Screen.width, Screen.height), "Collected " + collectedKeys.ToString() + "/" + maxKeys.ToString() + " Teddy Bears", fontToUse);
-			// Started on every GUI pass; the earliest countdown to finish hides the label about 3
-			// s after pickup.
+			// Started on every GUI pass; the earliest countdown of the latest pickup to finish hides
+			// the label about 3 s after it.
 			StartCoroutine(GUIcountdown());
 		}
 		
@@ -88,8 +88,10 @@ public class Objective4Script : MonoBehaviour {
 	IEnumerator GUIcountdown()
 	{
 		once = false;
+		int shownKeys = collectedKeys;
 		yield return new WaitForSeconds(3);
-		keyCollected = false;
+		if(shownKeys == collectedKeys)
+			keyCollected = false;
 	}
 	
 	IEnumerator GUIcountdown2()

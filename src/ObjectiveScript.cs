@@ -80,8 +80,10 @@ public class ObjectiveScript : MonoBehaviour {
 	
 	IEnumerator GUIcountdown(){
 		once = false;
+		int shownKeys = collectedKeys;
 		yield return new WaitForSeconds(3);
-		keyCollected = false;
+		if (shownKeys == collectedKeys)
+			keyCollected = false;
 	}
 
 	IEnumerator GUIcountdown2(){

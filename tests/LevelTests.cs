@@ -96,8 +96,6 @@ public class LevelTests : SceneTest
 		Assert.Equal(new[] { "Collected 1/2 " + noun }, Shown("Label"));
 		Run(0.5f);
 		Assert.Empty(Shown("Label"));
-		// The countdowns started on later GUI passes of the first pickup would cut a new label short.
-		Run(3);
 
 		player.transform.position = new Vector3(4, 0, 0);
 		Engine.Hold("Use");
